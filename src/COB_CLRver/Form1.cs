@@ -163,7 +163,7 @@ namespace COB_CLRver
         private void button4_Click(object sender, EventArgs e)
         {
             MessageBox.Show("1.包围盒必须为8个顶点的长方体,用包围盒包围地图\r\n" +
-                "2.如果地图还是有地方发生穿透,可尝试增大匹配度" +
+                "2.如果地图还是有地方发生穿透,可尝试增大匹配度\r\n" +
                 "3.匹配度大于等于1.0,不能超过4.0\r\n" +
                 "4.匹配度默认值适合绝大多数地图\r\n" +
                 "5.包围盒越大,分析时间越长."); 
