@@ -45,32 +45,38 @@ public class COB2TXT
         //读取COB文档
         stream = new StreamReader(path);
         reader = new BinaryReader(stream.BaseStream);
-        // The 10 skipped bytes match the preamble button2_Click writes: 8 ASCII bytes of "COL
-        // V1.0" plus 2 zero bytes. headArry and pos must follow directly after them.
-        reader.ReadBytes(10);
-        int FaceCount;
-        for (int i = 0; i < headArry.Length; ++i)
+        try
         {
-            headArry[i] = reader.ReadInt32();
-        }
-        for (int i = 0; i < pos.Length; ++i)
-        {
-            pos[i] = reader.ReadSingle();
-        }
-        // Records are read until the stream ends. A file cut off partway through a record throws
-        // EndOfStreamException.
-        while (reader.BaseStream.Position < reader.BaseStream.Length) 
-        {
-            FaceCount = reader.ReadInt32();
-            // A zero count adds an empty array. A negative count throws OverflowException here.
-            int[] temp = new int[FaceCount];
-            for (int i = 0; i < FaceCount; ++i)
+            // The 10 skipped bytes match the preamble button2_Click writes: 8 ASCII bytes of "COL
+            // V1.0" plus 2 zero bytes. headArry and pos must follow directly after them.
+            reader.ReadBytes(10);
+            int FaceCount;
+            for (int i = 0; i < headArry.Length; ++i)
             {
-                temp[i] = reader.ReadInt32();
+                headArry[i] = reader.ReadInt32();
             }
-            content.Add(temp);
+            for (int i = 0; i < pos.Length; ++i)
+            {
+                pos[i] = reader.ReadSingle();
+            }
+            // Records are read until the stream ends. A file cut off partway through a record throws
+            // EndOfStreamException.
+            while (reader.BaseStream.Position < reader.BaseStream.Length) 
+            {
+                FaceCount = reader.ReadInt32();
+                // A zero count adds an empty array. A negative count throws OverflowException here.
+                int[] temp = new int[FaceCount];
+                for (int i = 0; i < FaceCount; ++i)
+                {
+                    temp[i] = reader.ReadInt32();
+                }
+                content.Add(temp);
+            }
         }
-        reader.Close();
+        finally
+        {
+            reader.Close();
+        }
     }
     public void writeTxt(string outpath)
     {

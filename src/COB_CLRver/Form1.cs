@@ -67,9 +67,7 @@ namespace COB_CLRver
                 Module1.checkedItemsCount = checkedListBox1.CheckedItems.Count;
                 for (int i = 0; i < checkedListBox1.CheckedItems.Count; ++i)
                 {
-                    // IndexOf returns the first match, so two objects with the same name both map
-                    // to the first one's index.
-                    Module1.checkedItems[i] = checkedListBox1.Items.IndexOf(checkedListBox1.CheckedItems[i]);
+                    Module1.checkedItems[i] = checkedListBox1.CheckedIndices[i];
                 }
                 // The status is reset to 3 before the thread starts, so the timer does not pick up
                 // a 1 or 2 left from an earlier run.
@@ -92,69 +90,75 @@ namespace COB_CLRver
                 // The layout written here is the same one COB2TXT.analyse reads back: a 10-byte
                 // preamble, four Int32 values, nine floats, then the block records.
                 System.IO.BinaryWriter cobout = new System.IO.BinaryWriter(new System.IO.StreamWriter(savefile.FileName).BaseStream);
-                string ss = new string("COL V1.0".ToCharArray());
-                cobout.Write(System.Text.Encoding.ASCII.GetBytes(ss));
-                cobout.Write((Byte)0x00);
-                cobout.Write((Byte)0x00);
-                cobout.Write(Module1.blockx);
-                cobout.Write(Module1.blocky);
-                cobout.Write(Module1.blockz);
-                // The fourth header value is the block total. For example, 3, 2 and 4 give 24.
-                cobout.Write(Module1.blockz * Module1.blocky * Module1.blockx);
-                cobout.Write(100.0f);
-                cobout.Write(100.0f);
-                cobout.Write(100.0f);
-                cobout.Write(Module1.startPointx);
-                cobout.Write(Module1.startPointy);
-                cobout.Write(Module1.startPointz);
-                cobout.Write(cob2txt.endPointx);
-                cobout.Write(cob2txt.endPointy);
-                cobout.Write(cob2txt.endPointz);
-                int indexColResult = 0;
-                // Thread 1 to 4 order fixes the block order in the file. indexColResult restarts
-                // for each thread because each thread's face data is a separate buffer.
-                for (int i = 0; i < Module1.dataThr1BlockCount; ++i)
+                try
                 {
-                    cobout.Write(*(Module1.dataThr1FacesPerBlock + i));
-                    for (int j = 0; j < *(Module1.dataThr1FacesPerBlock + i); ++j)
+                    string ss = new string("COL V1.0".ToCharArray());
+                    cobout.Write(System.Text.Encoding.ASCII.GetBytes(ss));
+                    cobout.Write((Byte)0x00);
+                    cobout.Write((Byte)0x00);
+                    cobout.Write(Module1.blockx);
+                    cobout.Write(Module1.blocky);
+                    cobout.Write(Module1.blockz);
+                    // The fourth header value is the block total. For example, 3, 2 and 4 give 24.
+                    cobout.Write(Module1.blockz * Module1.blocky * Module1.blockx);
+                    cobout.Write(100.0f);
+                    cobout.Write(100.0f);
+                    cobout.Write(100.0f);
+                    cobout.Write(Module1.startPointx);
+                    cobout.Write(Module1.startPointy);
+                    cobout.Write(Module1.startPointz);
+                    cobout.Write(cob2txt.endPointx);
+                    cobout.Write(cob2txt.endPointy);
+                    cobout.Write(cob2txt.endPointz);
+                    int indexColResult = 0;
+                    // Thread 1 to 4 order fixes the block order in the file. indexColResult restarts
+                    // for each thread because each thread's face data is a separate buffer.
+                    for (int i = 0; i < Module1.dataThr1BlockCount; ++i)
                     {
-                        cobout.Write(*(Module1.CalcobDataThr1 + indexColResult));
-                        ++indexColResult;
+                        cobout.Write(*(Module1.dataThr1FacesPerBlock + i));
+                        for (int j = 0; j < *(Module1.dataThr1FacesPerBlock + i); ++j)
+                        {
+                            cobout.Write(*(Module1.CalcobDataThr1 + indexColResult));
+                            ++indexColResult;
+                        }
                     }
-                }
 
-                indexColResult = 0;
-                for (int i = 0; i < Module1.dataThr2BlockCount; ++i)
-                {
-                    cobout.Write(*(Module1.dataThr2FacesPerBlock + i));
-                    for (int j = 0; j < *(Module1.dataThr2FacesPerBlock + i); ++j)
+                    indexColResult = 0;
+                    for (int i = 0; i < Module1.dataThr2BlockCount; ++i)
                     {
-                        cobout.Write(*(Module1.CalcobDataThr2 + indexColResult));
-                        ++indexColResult;
+                        cobout.Write(*(Module1.dataThr2FacesPerBlock + i));
+                        for (int j = 0; j < *(Module1.dataThr2FacesPerBlock + i); ++j)
+                        {
+                            cobout.Write(*(Module1.CalcobDataThr2 + indexColResult));
+                            ++indexColResult;
+                        }
                     }
-                }
-                indexColResult = 0;
-                for (int i = 0; i < Module1.dataThr3BlockCount; ++i)
-                {
-                    cobout.Write(*(Module1.dataThr3FacesPerBlock + i));
-                    for (int j = 0; j < *(Module1.dataThr3FacesPerBlock + i); ++j)
+                    indexColResult = 0;
+                    for (int i = 0; i < Module1.dataThr3BlockCount; ++i)
                     {
-                        cobout.Write(*(Module1.CalcobDataThr3 + indexColResult));
-                        ++indexColResult;
+                        cobout.Write(*(Module1.dataThr3FacesPerBlock + i));
+                        for (int j = 0; j < *(Module1.dataThr3FacesPerBlock + i); ++j)
+                        {
+                            cobout.Write(*(Module1.CalcobDataThr3 + indexColResult));
+                            ++indexColResult;
+                        }
                     }
-                }
-                indexColResult = 0;
-                for (int i = 0; i < Module1.dataThr4BlockCount; ++i)
-                {
-                    cobout.Write(*(Module1.dataThr4FacesPerBlock + i));
-                    for (int j = 0; j < *(Module1.dataThr4FacesPerBlock + i); ++j)
+                    indexColResult = 0;
+                    for (int i = 0; i < Module1.dataThr4BlockCount; ++i)
                     {
-                        cobout.Write(*(Module1.CalcobDataThr4 + indexColResult));
-                        ++indexColResult;
+                        cobout.Write(*(Module1.dataThr4FacesPerBlock + i));
+                        for (int j = 0; j < *(Module1.dataThr4FacesPerBlock + i); ++j)
+                        {
+                            cobout.Write(*(Module1.CalcobDataThr4 + indexColResult));
+                            ++indexColResult;
+                        }
                     }
+                    cobout.Flush();
                 }
-                cobout.Flush();
-                cobout.Close();
+                finally
+                {
+                    cobout.Close();
+                }
 
                 MessageBox.Show("成功生成COB!");
             }
