@@ -25,8 +25,7 @@ namespace COB_CLRver
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 cde = new ExportGMC();
-                string path = dialog.FileName;
-                cde.Analyse(path);
+                cde.Analyse(dialog.FileName);
                 if (checkedListBox1.Items.Count != 0)
                 {
                     do
@@ -50,8 +49,7 @@ namespace COB_CLRver
                 // The value is parsed straight into Module1.shendu, and it is set to 0 when
                 // parsing fails. The accepted range is 1.0 to 4.0 inclusive: "4.0" passes and
                 // "4.01" does not. A rejected value still stays stored.
-                bool temp = float.TryParse(textBox4.Text, out Module1.shendu);
-                if (!temp||Module1.shendu<1.0F)
+                if (!float.TryParse(textBox4.Text, out Module1.shendu)||Module1.shendu<1.0F)
                 {
                     MessageBox.Show("匹配度必须大于等于1.0");
                     return;
@@ -92,8 +90,7 @@ namespace COB_CLRver
                 System.IO.BinaryWriter cobout = new System.IO.BinaryWriter(new System.IO.StreamWriter(savefile.FileName).BaseStream);
                 try
                 {
-                    string ss = new string("COL V1.0".ToCharArray());
-                    cobout.Write(System.Text.Encoding.ASCII.GetBytes(ss));
+                    cobout.Write(Encoding.ASCII.GetBytes("COL V1.0"));
                     cobout.Write((Byte)0x00);
                     cobout.Write((Byte)0x00);
                     cobout.Write(Module1.blockx);
@@ -209,7 +206,7 @@ namespace COB_CLRver
                 p = (int)(((double)(Module1.thread4ProcessedCount +
                                 Module1.thread3ProcessedCount +
                                 Module1.thread2ProcessedCount +
-                                Module1.thread1ProcessedCount) / (double)totalBlockCount) * 100);
+                                Module1.thread1ProcessedCount) / totalBlockCount) * 100);
             }
             progressBar1.Value = p;
             if (Module1.isAllSucess == 2)
