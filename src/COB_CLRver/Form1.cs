@@ -26,12 +26,9 @@ namespace COB_CLRver
             {
                 cde = new ExportGMC();
                 cde.Analyse(dialog.FileName);
-                if (checkedListBox1.Items.Count != 0)
+                while (checkedListBox1.Items.Count != 0)
                 {
-                    do
-                    {
-                        checkedListBox1.Items.RemoveAt(0);
-                    } while (checkedListBox1.Items.Count != 0);
+                    checkedListBox1.Items.RemoveAt(0);
                 }
                 // Every object starts checked, and list index i matches objectContentArr index i.
                 // button3_Click passes these indices on.
