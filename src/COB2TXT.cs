@@ -118,11 +118,9 @@ public class COB2TXT
     {
         // For example, 3*2*4 gives 24 blocks, so the counts buffer must hold at least 24 entries.
         int totalBlockCount = Module1.blockz * Module1.blocky * Module1.blockx;
-        int* c_dataThrFacesPerBlock = Module1.c_dataThrFacesPerBlock;
-        int* facesPerBlock = c_dataThrFacesPerBlock;
+        int* facesPerBlock = Module1.c_dataThrFacesPerBlock;
         int[][] dataThr = new int[totalBlockCount][];
-        int result = *point;
-        MessageBox.Show(result.ToString());
+        MessageBox.Show((*point).ToString());
         int index = 0;
         //开始工作...
 
@@ -142,7 +140,7 @@ public class COB2TXT
         }
         //结束工作..
         Module1.free(point);
-        Module1.free(c_dataThrFacesPerBlock);
+        Module1.free(Module1.c_dataThrFacesPerBlock);
         return dataThr;
     }
 
@@ -184,19 +182,18 @@ public class COB2TXT
         {
             dataThr = new int[dataThrBlockCount][];
 
-            int* temp=(int*)point;
-            int* blockPerNumFacesarr = dataThrFacesPerBlock;
+            int* temp=point;
+            int* facesPerBlock = dataThrFacesPerBlock;
 
             //开始工作...
             for (int i = 0; i < dataThrBlockCount; ++i)
             {
-                dataThr[i] = new int[*blockPerNumFacesarr];
-                System.IntPtr p = new IntPtr(temp);
-                System.Runtime.InteropServices.Marshal.Copy(p, dataThr[i], 0, *blockPerNumFacesarr);
+                dataThr[i] = new int[*facesPerBlock];
+                Marshal.Copy(new IntPtr(temp), dataThr[i], 0, *facesPerBlock);
                 // Advancing by the count just copied makes the next block start right after this
                 // one in the flat buffer.
-                temp += *blockPerNumFacesarr;
-                ++blockPerNumFacesarr;
+                temp += *facesPerBlock;
+                ++facesPerBlock;
             }
              //结束工作...
         }
